@@ -6,6 +6,10 @@ namespace KineticaRT.Channels
 
 		public event System.EventHandler ValueChanged;
 
+		public string Name { get; set; }
+
+		public string Description { get; set; }
+
 		public KineticaRT.Values.Boolean Value
 		{
 			get
