@@ -12,7 +12,7 @@ namespace KineticaRT.Demonstration
 			this.browser.Dock = DockStyle.Fill;
 			this.Controls.Add(this.browser);
 			this.Size = new System.Drawing.Size(600, 400);
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = FormStartPosition.CenterScreen;
 		}
 
 		public string Title

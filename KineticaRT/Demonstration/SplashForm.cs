@@ -19,5 +19,17 @@ namespace KineticaRT.Demonstration
 			this.StartPosition = FormStartPosition.Manual;
 			this.ShowInTaskbar = false;
 		}
+
+		// Under Mono, Application.Idle, which builds the main form, can come before this form is
+		// painted where Main puts it: paint it first, and send the paint to the window server.
+		protected override void OnShown(System.EventArgs e)
+		{
+			base.OnShown(e);
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				this.Refresh();
+				Application.DoEvents();
+			}));
+		}
 	}
 }

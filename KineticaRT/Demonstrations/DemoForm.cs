@@ -87,13 +87,13 @@ namespace KineticaRT.Demonstrations
 			return name != null && server.Children.TryGetValue(name, out child) && child is Channel;
 		}
 
-		// The option buttons carry the value they stand for in their Tag.
+		// An option button's Text, without its spaces, names the value that it stands for.
 		protected void setShape(object sender, PictureButton button)
 		{
 			RadioButton option = sender as RadioButton;
 			if(option != null && option.Checked)
 			{
-				button.Shape = (Shapes)option.Tag;
+				button.Shape = (Shapes)System.Enum.Parse(typeof(Shapes), option.Text.Replace(" ", ""));
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace KineticaRT.Demonstrations
 			RadioButton option = sender as RadioButton;
 			if(option != null && option.Checked)
 			{
-				button.BorderStyle = (BorderStyles)option.Tag;
+				button.BorderStyle = (BorderStyles)System.Enum.Parse(typeof(BorderStyles), option.Text.Replace(" ", ""));
 			}
 		}
 

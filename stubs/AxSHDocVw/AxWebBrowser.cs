@@ -8,6 +8,7 @@ namespace AxSHDocVw
 		{
 			this.Multiline = true;
 			this.ReadOnly = true;
+			this.TabStop = false;
 			this.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 		}
 
