@@ -33,9 +33,10 @@ namespace KineticaRT
 
 		private void Update(object sender, System.EventArgs e)
 		{
+			double seconds = this.clock.Elapsed.TotalSeconds;
 			foreach(NumericExpression expression in this.Children.Values.OfType<NumericExpression>())
 			{
-				expression.Evaluate(this.clock.Elapsed.TotalSeconds);
+				expression.Evaluate(seconds);
 			}
 		}
 	}
