@@ -890,6 +890,7 @@ namespace ButtonDemonstration
             infoDialog.Title = "View Code";
             infoDialog.LoadHTMLDoc(Application.StartupPath + "\\InputButtonCode.htm");
             infoDialog.ShowDialog(this);
+            infoDialog.Dispose();
 		}
 
 		private void listViewChannels_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
