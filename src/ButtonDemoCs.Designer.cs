@@ -326,7 +326,7 @@ namespace ButtonDemonstration
 			this.buttonDragDrop.Bounds = new Rectangle(216, 8, 110, 60);
 			this.buttonDragDrop.AllowDrop = true;
 			this.buttonDragDrop.Destination = "DragDropChannel";
-			this.buttonDragDrop.DragDrop += this.dialDragDrop_DragDrop;
+			this.buttonDragDrop.DragDrop += this.buttonDragDrop_DragDrop;
 			this.buttonDragDrop.DragOver += this.buttonDragDrop_DragOver;
 			this.buttonDragDrop.Text = "Drop a channel here";
 			this.indicatorDragDrop.Bounds = new Rectangle(332, 28, 20, 20);

@@ -918,7 +918,7 @@ private void buttonDragDrop_DragOver(object sender, System.Windows.Forms.DragEve
  }
 }
 
-private void dialDragDrop_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+private void buttonDragDrop_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 {
 	if(isValidChannel(this.configuration, e)==true)
 	{
