@@ -396,16 +396,15 @@ namespace ButtonDemonstration
 			this.indicatorLoggingEnabled.Connect();
 			this.indicatorDragDrop.Connect();
 			//loads browser pages
-			object URL=0;
+			object flags=0;
 			object strTarget="";
 
-			// URL is passed as the Flags argument and strTarget fills the remaining optional ref
-			// parameters that the ActiveX Navigate signature requires. The help files must sit
-			// beside the executable.
-			this.browseStdButtonInfo.Navigate(Application.StartupPath+"\\StandardButtonInfo.htm",ref URL,ref strTarget, ref strTarget, ref strTarget);
-			this.browseConnectionInfo.Navigate(Application.StartupPath+"\\InputButtonInfo.htm",ref URL,ref strTarget, ref strTarget, ref strTarget);
-			this.browseDragDropInfo.Navigate(Application.StartupPath+"\\DragDropInfo.htm",ref URL,ref strTarget, ref strTarget, ref strTarget);
-			this.browseButtonInterlockInfo.Navigate(Application.StartupPath+"\\ButtonInterlock.htm",ref URL,ref strTarget, ref strTarget, ref strTarget);
+			// strTarget fills the optional ref parameters after Flags that the ActiveX Navigate
+			// signature requires. The help files must sit beside the executable.
+			this.browseStdButtonInfo.Navigate(Application.StartupPath+"\\StandardButtonInfo.htm",ref flags,ref strTarget, ref strTarget, ref strTarget);
+			this.browseConnectionInfo.Navigate(Application.StartupPath+"\\InputButtonInfo.htm",ref flags,ref strTarget, ref strTarget, ref strTarget);
+			this.browseDragDropInfo.Navigate(Application.StartupPath+"\\DragDropInfo.htm",ref flags,ref strTarget, ref strTarget, ref strTarget);
+			this.browseButtonInterlockInfo.Navigate(Application.StartupPath+"\\ButtonInterlock.htm",ref flags,ref strTarget, ref strTarget, ref strTarget);
 
 			//==================================================================
 			//property grid event mode...
@@ -477,10 +476,10 @@ namespace ButtonDemonstration
 				// Sleep only for what is left of the 2000 ms minimum after building and showing
 				// the main form, e.g. a 600 ms construction sleeps 1400 ms. If construction took
 				// 2000 ms or more the difference is zero or negative and no sleep happens.
-				int elapsed = 2000 - (System.Environment.TickCount - start);
-				if (elapsed > 0)
+				int remaining = 2000 - (System.Environment.TickCount - start);
+				if (remaining > 0)
 				{
-					System.Threading.Thread.Sleep(elapsed);
+					System.Threading.Thread.Sleep(remaining);
 				}
 				splashForm.Close();
 				splashForm = null;
