@@ -143,11 +143,11 @@ namespace ButtonDemonstration
 
 			channel = new Channel();
 			configuration.Children.Add("EngineOn",channel);
-			channel.Value = new  KineticaRT.Values.Boolean(false);;
+			channel.Value = new  KineticaRT.Values.Boolean(false);
 
 			channel = new Channel();
 			configuration.Children.Add("InputChannel",channel);
-			channel.Value = new  KineticaRT.Values.Boolean(false);;
+			channel.Value = new  KineticaRT.Values.Boolean(false);
 
 			// At this point channel is the "InputChannel" instance. buttonInput writes to it,
 			// while displayInput and buttonOutput read from it, so pressing the input button shows
@@ -351,7 +351,7 @@ namespace ButtonDemonstration
 			this.buttonInterlock.Add(this.buttonInterlock3);
 			// Setting button 1 on only after all three are in the interlock gives the group one
 			// selected member from the start.
-			this.buttonInterlock1.Value =  new KineticaRT.Values.Boolean(true);;
+			this.buttonInterlock1.Value =  new KineticaRT.Values.Boolean(true);
 
 			// Each call is ignored unless that radio button is checked. Calling it once per option
 			// copies the designer's checked choice onto buttonProperties.
