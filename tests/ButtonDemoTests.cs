@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// A test a job, through ButtonDemo as Main builds it, and the runtime's error path.
+// A test for each feature, through ButtonDemo as Main builds it, and the runtime's error path.
 public class ButtonDemoTests : System.IDisposable
 {
 	private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
